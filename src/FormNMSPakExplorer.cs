@@ -132,6 +132,9 @@ namespace NMS_PCBANKS_Explorer
         {
             try
             {
+                // Top and Left below place the form themselves; Mono would otherwise centre it
+                // again after Load, as the designer's CenterScreen asks, and lose the saved place.
+                StartPosition = FormStartPosition.Manual;
                 // Defaults centre the form on the screen; for a 1080-pixel screen and a 575-pixel
                 // form, 540 - 287.5 = 252.5, which Math.Round takes to even, 252.
                 Top = ConfigFile.GetInteger("FORM", "formTop", (int)Math.Round((NMS_PCBANKS_Explorer.My.MyProject.Computer.Screen.Bounds.Height / 2d) - (Height / 2d)));
