@@ -40,6 +40,15 @@ namespace NMS_PCBANKS_Explorer.Tests
         }
 
         /// <summary>
+        /// Types the term in the search box and presses Search, as a user does.
+        /// </summary>
+        internal void Search(string term)
+        {
+            Form.TBsearchFor.Text = term;
+            Form.BtnSearch.PerformClick();
+        }
+
+        /// <summary>
         /// Runs the message loop for a while, so Shown, layout and Timer1 get their turn.
         /// </summary>
         internal static void Pump(int milliseconds)

@@ -11,8 +11,7 @@ namespace NMS_PCBANKS_Explorer.Tests
         /// </summary>
         internal static void SearchAndAdd(FormSession session, string term)
         {
-            session.Form.TBsearchFor.Text = term;
-            session.Form.BtnSearch.PerformClick();
+            session.Search(term);
             FormSession.Pump(1200);
             session.Form.BaddFromPAKList.PerformClick();
         }

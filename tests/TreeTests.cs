@@ -68,13 +68,11 @@ namespace NMS_PCBANKS_Explorer.Tests
             {
                 var tree = session.Tree;
                 var paks = tree.Nodes[0].Nodes;
-                session.Form.TBsearchFor.Text = "loctables";
-                session.Form.BtnSearch.PerformClick();
+                session.Search("loctables");
                 Assert.Equal(new[] { CheckBoxState.Unchecked, CheckBoxState.Unchecked, CheckBoxState.Checked }, States(tree, paks[1].Nodes));
                 Assert.Equal(new[] { CheckBoxState.Unchecked, CheckBoxState.Indeterminate }, States(tree, paks));
 
-                session.Form.TBsearchFor.Text = "";
-                session.Form.BtnSearch.PerformClick();
+                session.Search("");
                 Assert.Equal(new[] { CheckBoxState.Unchecked, CheckBoxState.Indeterminate }, States(tree, paks));
                 Assert.Equal(1, tree.CountCheckedNodes());
 
@@ -93,8 +91,7 @@ namespace NMS_PCBANKS_Explorer.Tests
             using (var session = new FormSession())
             {
                 var tree = session.Tree;
-                session.Form.TBsearchFor.Text = "MBIN";
-                session.Form.BtnSearch.PerformClick();
+                session.Search("MBIN");
                 Assert.Equal(CheckBoxState.Checked, tree.GetTreeNodeState(tree.Nodes[0]));
                 session.Form.BclearPAKList.PerformClick();
                 Assert.Equal(CheckBoxState.Unchecked, tree.GetTreeNodeState(tree.Nodes[0]));
@@ -109,8 +106,7 @@ namespace NMS_PCBANKS_Explorer.Tests
             using (var session = new FormSession())
             {
                 var tree = session.Tree;
-                session.Form.TBsearchFor.Text = "globals";
-                session.Form.BtnSearch.PerformClick();
+                session.Search("globals");
                 tree.CheckedColor = Color.Orange;
                 tree.RefreshColor();
                 Assert.Equal(Color.Orange, tree.Nodes[0].Nodes[0].Nodes[1].BackColor);
